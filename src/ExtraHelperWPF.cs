@@ -57,7 +57,8 @@ namespace ExtraWPF
 				VisualBrush brush = new VisualBrush(baseElement);
 				// The brush stretches the element to fill the whole target rectangle, so the
 				// element is scaled to imageWidth by imageHeight whatever its own size.
-				dc.DrawRectangle(brush, null, new Rect(new Point(0, 0), new Size(imageWidth, imageHeight)));
+				// 사각형은 1/96 Inch 단위이므로 비트맵 DPI 기준 픽셀 크기로 환산
+				dc.DrawRectangle(brush, null, new Rect(new Point(0, 0), new Size(imageWidth * 96.0 / imageDpiX, imageHeight * 96.0 / imageDpiY)));
 			}
 
 			rtb.Render(visual);
