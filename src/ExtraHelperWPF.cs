@@ -36,8 +36,7 @@ namespace ExtraWPF
 			metadata.PropertyChangedCallback = info.PropertyChangedHandler;
 
 			// WPF dependency property 생성
-			DependencyProperty dependencyProperty = DependencyProperty.Register(info.PropertyName, info.DataType, info.OwnerDataType, metadata);
-			return dependencyProperty;
+			return DependencyProperty.Register(info.PropertyName, info.DataType, info.OwnerDataType, metadata);
 		}
 
 		// 윈도우 프로그램 화면 렌되링 이미지를 PNG 파일로 기록하기
@@ -89,9 +88,7 @@ namespace ExtraWPF
 			int widthPixels = Convert.ToInt32((imageSource.Width / 96.0) * imageDpiX);
 			int heightPixels = Convert.ToInt32((imageSource.Height / 96.0) * imageDpiY);
 
-			Size sizeInPixels = new Size(widthPixels, heightPixels);
-
-			return sizeInPixels; 
+			return new Size(widthPixels, heightPixels);
 		}
 	}
 }
